@@ -1,3 +1,4 @@
+using Example.Data;
 using Example.Models;
 using Microsoft.AspNetCore.Mvc;
 using System;
@@ -7,9 +8,16 @@ namespace Example.Controllers
 {
     public class AuthorsController : Controller
     {
+        private readonly ApplicationDbContext db;
+
+        public AuthorsController(ApplicationDbContext db)
+        {
+            this.db = db;
+        }
+
         public IActionResult Index()
         {
-            return View();
+            return View(db.Authors.ToList());
         }
         [HttpGet]
         public IActionResult Add()
@@ -19,9 +27,10 @@ namespace Example.Controllers
         [HttpPost]
         public IActionResult Add(Author author)
         {
-            // On success it redirects to Index without storing the author anywhere.
             if (ModelState.IsValid)
             {
+                db.Authors.Add(author);
+                db.SaveChanges();
                 return RedirectToAction(nameof(Index));
             }
 
@@ -32,14 +41,16 @@ namespace Example.Controllers
         [HttpGet]
         public IActionResult Edit(int id)
         {
-            return View();
+            return View(db.Authors.Find(id));
         }
         [HttpPost]
         public IActionResult Edit(int id, Author author)
         {
-            // The id argument is not used; only the posted author is checked.
             if (ModelState.IsValid)
             {
+                author.Id = id;
+                db.Authors.Update(author);
+                db.SaveChanges();
                 return RedirectToAction(nameof(Index));
             }
 
@@ -48,6 +59,8 @@ namespace Example.Controllers
 
         public IActionResult Delete(int id)
         {
+            db.Authors.Remove(db.Authors.Find(id));
+            db.SaveChanges();
             return RedirectToAction(nameof(Index));
         }
     }

@@ -11,6 +11,10 @@ namespace Example.Data
     /// </summary>
     public class ApplicationDbContext : IdentityDbContext
     {
+        public ApplicationDbContext(DbContextOptions<ApplicationDbContext> options) : base(options)
+        {
+        }
+
         public DbSet<Author> Authors => Set<Author>();
         public DbSet<Book> Books => Set<Book>();
         public DbSet<Review> Reviews => Set<Review>();
