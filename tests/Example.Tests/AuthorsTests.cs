@@ -1,6 +1,3 @@
-using Example.Data;
-using Microsoft.Extensions.DependencyInjection;
-
 namespace Example.Tests;
 
 public class AuthorsTests : IDisposable
@@ -14,12 +11,6 @@ public class AuthorsTests : IDisposable
         {
             ["FirstName"] = firstName, ["LastName"] = lastName, ["Birthdate"] = "1876-05-10"
         }));
-
-    private T Query<T>(Func<ApplicationDbContext, T> query)
-    {
-        using var scope = app.Services.CreateScope();
-        return query(scope.ServiceProvider.GetRequiredService<ApplicationDbContext>());
-    }
 
     [Fact]
     public async Task IndexListsTheSampleAuthors()
@@ -37,7 +28,7 @@ public class AuthorsTests : IDisposable
         await Post("/Authors/Add", "Ivan", "Cankar");
 
         Assert.Contains("<td>Cankar</td>", await app.CreateClient().GetStringAsync("/Authors"));
-        Assert.Equal(new DateTime(1876, 5, 10), Query(db => db.Authors.Single(a => a.LastName == "Cankar").Birthdate));
+        Assert.Equal(new DateTime(1876, 5, 10), app.Query(db => db.Authors.Single(a => a.LastName == "Cankar").Birthdate));
     }
 
     [Fact]
@@ -47,7 +38,7 @@ public class AuthorsTests : IDisposable
 
         Assert.Contains("The First name field is required.", html);
         Assert.Contains("value=\"Cankar\"", html);
-        Assert.Equal(3, Query(db => db.Authors.Count()));
+        Assert.Equal(3, app.Query(db => db.Authors.Count()));
     }
 
     [Fact]
@@ -57,8 +48,8 @@ public class AuthorsTests : IDisposable
 
         await Post("/Authors/Edit/2", "Leo", "Tolstoi");
 
-        Assert.Equal("Tolstoi", Query(db => db.Authors.Find(2).LastName));
-        Assert.Equal(3, Query(db => db.Authors.Count()));
+        Assert.Equal("Tolstoi", app.Query(db => db.Authors.Find(2).LastName));
+        Assert.Equal(3, app.Query(db => db.Authors.Count()));
     }
 
     [Fact]
@@ -67,6 +58,6 @@ public class AuthorsTests : IDisposable
         await app.CreateClient().GetAsync("/Authors/Delete/1");
 
         Assert.DoesNotContain("Hemingway", await app.CreateClient().GetStringAsync("/Authors"));
-        Assert.Equal(4, Query(db => db.Reviews.Count()));
+        Assert.Equal(4, app.Query(db => db.Reviews.Count()));
     }
 }

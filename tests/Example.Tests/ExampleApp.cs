@@ -1,5 +1,7 @@
+using Example.Data;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace Example.Tests;
 
@@ -15,6 +17,12 @@ public class ExampleApp(string environment = "Development") : WebApplicationFact
     {
         builder.UseEnvironment(environment);
         builder.UseSetting("ConnectionStrings:DefaultConnection", $"Data Source={database};Pooling=False");
+    }
+
+    public T Query<T>(Func<ApplicationDbContext, T> query)
+    {
+        using var scope = Services.CreateScope();
+        return query(scope.ServiceProvider.GetRequiredService<ApplicationDbContext>());
     }
 
     protected override void Dispose(bool disposing)

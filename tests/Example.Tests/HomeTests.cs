@@ -1,6 +1,4 @@
 using System.Text.RegularExpressions;
-using Example.Data;
-using Microsoft.Extensions.DependencyInjection;
 
 namespace Example.Tests;
 
@@ -10,10 +8,8 @@ public class HomeTests
     public void StartFillsTheDatabaseWithTheSampleRows()
     {
         using var app = new ExampleApp();
-        using var scope = app.Services.CreateScope();
-        var db = scope.ServiceProvider.GetRequiredService<ApplicationDbContext>();
 
-        Assert.Equal((3, 6, 3), (db.Authors.Count(), db.Reviews.Count(), db.Books.Count()));
+        Assert.Equal((3, 6, 3), app.Query(db => (db.Authors.Count(), db.Reviews.Count(), db.Books.Count())));
     }
 
     [Theory]
