@@ -51,10 +51,10 @@ public class HomeTests
     {
         using var app = new ExampleApp();
         var client = app.CreateClient();
-        var html = await client.GetStringAsync("/");
+        var html = await client.GetStringAsync("/Authors/Add");
         var links = Regex.Matches(html, "<(?:link rel=\"stylesheet\" href|script src)=\"([^\"]+)\"").Select(m => m.Groups[1].Value).ToList();
 
-        Assert.Equal(6, links.Count);
+        Assert.Equal(8, links.Count);
         foreach (var link in links)
         {
             Assert.True((await client.GetAsync(link)).IsSuccessStatusCode, link);
